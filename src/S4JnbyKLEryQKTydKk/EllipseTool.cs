@@ -1,0 +1,45 @@
+using System.Windows.Forms;
+using System.Drawing;
+using PaintFramework.Views;
+using ESBasic.Geometry;
+
+namespace S4JnbyKLEryQKTydKk
+{
+    internal class EllipseTool : T0WcJ06EuXuWdNHMYU.ShapeToolBase
+    {
+        public EllipseTool(IPage mgr, Control ctrl) : base(mgr, ctrl)
+        {
+        }
+
+        public override void OnMouseDown(Point point)
+        {
+            base.OnMouseDown(point);
+        }
+
+        public override void OnMouseUp(Point point)
+        {
+            base.OnMouseUp(point);
+
+            Rectangle clipRect = GeometryHelper.CreateRectangle(startPoint, point);
+            EllipseView view = new EllipseView(clipRect);
+            view.LineColor = this.LineColor;
+            view.LineWidth = this.LineWidth;
+            view.FilledColor = this.FilledColor;
+            view.LineDash = this.LineDash;
+
+            manager.NewView(view);
+            panel.Refresh();
+            this.Reset();
+        }
+
+        public override void DrawPreview(Graphics g)
+        {
+            if (!isDrawing)
+            {
+                return;
+            }
+
+            g.DrawEllipse(this.GetPen(), GeometryHelper.CreateRectangle(startPoint, endPoint));
+        }
+    }
+}
