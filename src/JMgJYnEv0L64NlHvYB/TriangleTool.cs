@@ -5,7 +5,7 @@ using ESBasic.Geometry;
 
 namespace JMgJYnEv0L64NlHvYB // Triangle
 {
-    internal class TriangleTool : T0WcJ06EuXuWdNHMYU.ShapeToolBase
+    internal class TriangleTool : ToolBase
     {
         public TriangleTool(IPage mgr, Control ctrl) : base(mgr, ctrl)
         {
@@ -13,29 +13,29 @@ namespace JMgJYnEv0L64NlHvYB // Triangle
 
         public override void DrawPreview(Graphics g)
         {
-            if (!isDrawing)
+            if (!enable)
             {
                 return;
             }
 
-            Point[] points = this.CreateTrianglePoints(startPoint, endPoint);
+            Point[] points = this.CreateTrianglePoints(tpMouseDown, tpMove);
 
-            g.DrawPolygon(this.GetPen(), points);       
+            g.DrawPolygon(this.GetPenTemplate(), points);       
         }
 
         public override void OnMouseUp(Point point)
         {
             base.OnMouseUp(point);
 
-            Point[] points = this.CreateTrianglePoints(startPoint, point);
+            Point[] points = this.CreateTrianglePoints(tpMouseDown, point);
             TriangleView view = new TriangleView(points);
             view.LineColor = this.LineColor;
             view.LineWidth = this.LineWidth;
             view.FilledColor = this.FilledColor;
             view.LineDash = this.LineDash;
 
-            manager.NewView(view);
-            panel.Refresh();
+            PaintPage.NewView(view);
+            thePanel.Refresh();
             this.Reset();
         }
 

@@ -5,7 +5,7 @@ using ESBasic.Geometry;
 
 namespace RectangleTools
 {
-    internal class RectangleTool : T0WcJ06EuXuWdNHMYU.ShapeToolBase
+    internal class RectangleTool : ToolBase
     {
         public RectangleTool(IPage mgr, Control ctrl) : base(mgr, ctrl)
         {
@@ -15,15 +15,15 @@ namespace RectangleTools
         {
             base.OnMouseUp(point);
 
-            Rectangle clipRect = GeometryHelper.CreateRectangle(startPoint, point);
+            Rectangle clipRect = GeometryHelper.CreateRectangle(tpMouseDown, point);
             RectangleView view = new RectangleView(clipRect);
             view.LineColor = this.LineColor;
             view.LineWidth = this.LineWidth;
             view.FilledColor = this.FilledColor;
             view.LineDash = this.LineDash;
 
-            manager.NewView(view);
-            panel.Refresh();
+            PaintPage.NewView(view);
+            thePanel.Refresh();
             this.Reset();
         }
     }

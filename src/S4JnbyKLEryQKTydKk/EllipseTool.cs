@@ -5,7 +5,7 @@ using ESBasic.Geometry;
 
 namespace S4JnbyKLEryQKTydKk
 {
-    internal class EllipseTool : T0WcJ06EuXuWdNHMYU.ShapeToolBase
+    internal class EllipseTool : ToolBase
     {
         public EllipseTool(IPage mgr, Control ctrl) : base(mgr, ctrl)
         {
@@ -20,26 +20,26 @@ namespace S4JnbyKLEryQKTydKk
         {
             base.OnMouseUp(point);
 
-            Rectangle clipRect = GeometryHelper.CreateRectangle(startPoint, point);
+            Rectangle clipRect = GeometryHelper.CreateRectangle(tpMouseDown, point);
             EllipseView view = new EllipseView(clipRect);
             view.LineColor = this.LineColor;
             view.LineWidth = this.LineWidth;
             view.FilledColor = this.FilledColor;
             view.LineDash = this.LineDash;
 
-            manager.NewView(view);
-            panel.Refresh();
+            PaintPage.NewView(view);
+            thePanel.Refresh();
             this.Reset();
         }
 
         public override void DrawPreview(Graphics g)
         {
-            if (!isDrawing)
+            if (!enable)
             {
                 return;
             }
 
-            g.DrawEllipse(this.GetPen(), GeometryHelper.CreateRectangle(startPoint, endPoint));
+            g.DrawEllipse(this.GetPenTemplate(), GeometryHelper.CreateRectangle(tpMouseDown, tpMove));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace SelectionTools
     {
         #region Ctor
 
-        public SelectTool(IPage page, IPanel panel, CoordinateTransformatter transformatter)
+        public SelectTool(IPage page, Control panel, CoordinateTransformatter transformatter)
             : base(page, panel)
         {
             isMouseMoved = false;
@@ -165,7 +165,7 @@ namespace SelectionTools
             this.thePanel.Refresh();
         }
 
-        public override void OnDraw(Graphics g)
+        public override void DrawPreview(Graphics g)
         {
             // No preview until the mouse has moved after the press.
             if (!this.atMouseMove) return;

@@ -18,7 +18,7 @@ namespace TextTools
     {
         #region ctor
 
-        public TextTool(IPage page, IPanel panel, CoordinateTransformatter transformatter)
+        public TextTool(IPage page, System.Windows.Forms.Control panel, CoordinateTransformatter transformatter)
             : base(page, panel)
         {
             this.transformatter = transformatter;

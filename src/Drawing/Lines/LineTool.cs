@@ -1,6 +1,3 @@
-using Draw2D;
-using Draw2D.ViewControler;
-using PaintFramework.IManager;
 using PaintFramework.Views;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,25 +9,25 @@ namespace Drawing.Lines {
             _arrowStyle = _lineArrowStyle;
         }
 
-        public override void CompleteLine(Point p) {
-            base.CompleteLine(p);
-            PaintFramework.Views.LineView line = new PaintFramework.Views.LineView(_Page, p, _arrowStyle);
+        public override void OnMouseUp(Point p) {
+            base.OnMouseUp(p);
+            PaintFramework.Views.LineView line = new PaintFramework.Views.LineView(tpMouseDown, p, _arrowStyle);
             // The line takes the tool's colour, width and dash as they are when it is completed.
             line.LineColor = LineColor;
             line.LineWidth = LineWidth;
             line.LineDash = LineDash;
-            ExeCommand.NewView(line);
+            PaintPage.NewView(line);
             // Repaint only after the line has been added to the page, so the refresh shows it.
-            ctrl.Refresh();
-            NextState();
+            thePanel.Refresh();
+            Reset();
         }
 
         public override void DrawPreview(Graphics g) {
             // Nothing is previewed unless the mouse button is held down.
-            if (!_mouseDowned) {
+            if (!enable) {
                 return;
             }
-            PaintFramework.Views.ViewHelper.DrawLine(g, MouseDownPoint(), this._Page, this.Cursor, _arrowStyle);
+            PaintFramework.Views.ViewHelper.DrawLine(g, GetPenTemplate(), this.tpMouseDown, this.tpMove, _arrowStyle);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace PaintTools.Blank
         {            
         }
 
-        public override void OnPaint(Graphics g)
+        public override void DrawPreview(Graphics g)
         {            
         }
     }

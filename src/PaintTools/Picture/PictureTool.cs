@@ -19,20 +19,20 @@ namespace PaintTools.Picture
         {
             base.OnMouseUp(point);            
             
-            this.curCtrl.Refresh();
+            this.thePanel.Refresh();
 
             try
             { 
-                Rectangle rectangle = ESBasic.Geometry.GeometryHelper.CreateRectangle(base.startPoint, point);
+                Rectangle rectangle = ESBasic.Geometry.GeometryHelper.CreateRectangle(base.tpMouseDown, point);
                 string fileName = ESBasic.Helpers.FileHelper.GetFileToOpen("Images(*.bmp,*.jpg,*.png)|*.bmp;*.jpg;*.png");
                 if (fileName != null)
                 {
                     Image img = Image.FromFile(fileName);
                     PictureView imgView = new PictureView(rectangle, img);
-                    base.editMgr.NewView(imgView); 
+                    base.PaintPage.NewView(imgView); 
                 }
 
-                this.curCtrl.Refresh();
+                this.thePanel.Refresh();
             }
             catch (Exception err)
             {

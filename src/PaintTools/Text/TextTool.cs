@@ -48,24 +48,24 @@ namespace PaintTools.Text
         {
             base.OnMouseUp(point);
             //鼠标按下到抬起之间的矩形框
-            Rectangle region = GeometryHelper.CreateRectangle(this.startPoint, point);
+            Rectangle region = GeometryHelper.CreateRectangle(this.tpMouseDown, point);
             Rectangle region2 = formatter.AntiTranslate(region);
 
 
             //编辑文本的对话框
             PaintFramework.Widget.TextEditForm dlg = new PaintFramework.Widget.TextEditForm("", ViewFont, LineColor);
             //对话框出现的位置
-            dlg.Location = this.curCtrl.PointToScreen(new Point(region2.Left, region2.Top));
+            dlg.Location = this.thePanel.PointToScreen(new Point(region2.Left, region2.Top));
             dlg.Size = region2.Size;
             if (dlg.ShowDialog() == DialogResult.OK && dlg.InputString.Trim()!="")
             { 
                 TextView view = new TextView(region, dlg.InputString);
                 view.Font = this.ViewFont;
                 view.TextColor = LineColor;
-                this.editMgr.NewView(view); 
+                this.PaintPage.NewView(view); 
             }
 
-            this.curCtrl.Refresh();            
+            this.thePanel.Refresh();            
         }
     }
 }

@@ -3,7 +3,7 @@ using PaintFramework.Views;
 
 namespace App.Drawing.Tools
 {
-    class LineArrowTool : ShapeTool
+    class LineArrowTool : ToolBase
     {
         public LineArrowTool(IPage mgr, System.Windows.Forms.Control ctrl,  LineArrowStyle _lineArrowStyle)
             :base(mgr,ctrl)
@@ -17,30 +17,30 @@ namespace App.Drawing.Tools
         private LineArrowStyle lineArrowStyle = LineArrowStyle.None;
 
 
-        public override void FinishLine(Point g)
+        public override void OnMouseUp(Point g)
         {
-            base.FinishLine(g);
+            base.OnMouseUp(g);
 
 
             // Colour, width and dash are read on release, so the finished line takes the settings
             // current at that moment.
-            LineView line = new LineView(this.o,g,this.lineArrowStyle);
+            LineView line = new LineView(this.tpMouseDown,g,this.lineArrowStyle);
             line.LineColor = this.LineColor;
             line.LineWidth = this.LineWidth;
             line.LineDash = this.LineDash;
-            this.cJFpaTYrc.NewView(line);
-            this.p.Refresh();
-            this.uZvJWP6P6();
+            this.PaintPage.NewView(line);
+            this.thePanel.Refresh();
+            this.Reset();
         }
 
         public override void DrawPreview(Graphics g)
         {
-            if (!this.s)
+            if (!this.enable)
             {
                 return;
             }
 
-            ViewHelper.DrawLine(g, GsH2VlRKG(), this.o, this.q, this.lineArrowStyle);
+            ViewHelper.DrawLine(g, GetPenTemplate(), this.tpMouseDown, this.tpMove, this.lineArrowStyle);
         }
     }
 }
