@@ -1,0 +1,8 @@
+namespace PaintFramework.Views
+{
+    public enum LineArrowStyle
+    {
+        None,
+        EndArrow
+    }
+}
