@@ -33,7 +33,12 @@ namespace PaintFramework.Views
         {
             for (int i = this.views.Count - 1; i >= 0; i--)
             {
-                Point[] hotPoints = this.views[i].Selected ? this.views[i].HotPoints : new Point[0];
+                if (!this.views[i].Selected)
+                {
+                    continue;
+                }
+
+                Point[] hotPoints = this.views[i].HotPoints;
                 for (int k = 0; k < hotPoints.Length; k++)
                 {
                     if (HotPointRect(hotPoints[k]).Contains(p))
