@@ -85,6 +85,7 @@ namespace TextTools
 
                 this.PaintPage.NewView(textView);
             }
+            editForm.Dispose();
 
             this.thePanel.Refresh();
         }

@@ -147,6 +147,10 @@ namespace PaintFramework.Application
         public void Dispose()
         {
             this.isAlive = false;
+            this.control.Paint -= new PaintEventHandler(control_Paint);
+            this.brushIos.Dispose();
+            this.brushLocal.Dispose();
+            this.penBorder.Dispose();
         }
     }
 }

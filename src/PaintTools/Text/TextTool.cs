@@ -64,6 +64,7 @@ namespace PaintTools.Text
                 view.TextColor = LineColor;
                 this.PaintPage.NewView(view); 
             }
+            dlg.Dispose();
 
             this.thePanel.Refresh();            
         }
