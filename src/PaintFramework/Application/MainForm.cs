@@ -3,15 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using App.Drawing.Tools;
 using Drawing.Lines;
-using JMgJYnEv0L64NlHvYB;
+using EllipseTools;
 using PaintFramework.Views;
 using PaintTools.Blank;
 using PaintTools.Picture;
 using RectangleTools;
-using S4JnbyKLEryQKTydKk;
 using SelectionTools;
 using ShapeContracts;
 using TextTools;
+using TriangleTools;
 
 namespace PaintFramework.Application
 {

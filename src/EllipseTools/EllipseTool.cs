@@ -3,7 +3,7 @@ using System.Drawing;
 using PaintFramework.Views;
 using ESBasic.Geometry;
 
-namespace S4JnbyKLEryQKTydKk
+namespace EllipseTools
 {
     internal class EllipseTool : ToolBase
     {

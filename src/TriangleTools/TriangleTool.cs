@@ -3,7 +3,7 @@ using System.Drawing;
 using PaintFramework.Views;
 using ESBasic.Geometry;
 
-namespace JMgJYnEv0L64NlHvYB // Triangle
+namespace TriangleTools
 {
     internal class TriangleTool : ToolBase
     {
