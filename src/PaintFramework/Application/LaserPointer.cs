@@ -32,8 +32,8 @@ namespace PaintFramework.Application
         /// </summary>
         public event CbGeneric<bool> VisibleChanged;
 
-        private Brush brushIos = new SolidBrush(Color.Red);
-        private Brush brushLocal = new SolidBrush(Color.Green);
+        private Brush brushLocal = new SolidBrush(Color.Red);
+        private Brush brushRemote = new SolidBrush(Color.Green);
         private Pen penBorder = new Pen(Color.Blue, 3);
         private EventSafeTrigger trigger = new EventSafeTrigger(new EmptyAgileLogger(), "PaintFramework.Application.LaserPointer");
 
@@ -95,7 +95,7 @@ namespace PaintFramework.Application
             if (this.remoteLaserPos != null)
             {
                 Rectangle rect = new Rectangle(new Point(this.remoteLaserPos.Value.X - 15, this.remoteLaserPos.Value.Y - 15), new Size(20, 20));
-                e.Graphics.FillEllipse(this.brushLocal, rect);
+                e.Graphics.FillEllipse(this.brushRemote, rect);
                 e.Graphics.DrawEllipse(this.penBorder, rect);
             }
 
@@ -103,22 +103,22 @@ namespace PaintFramework.Application
             {
                 return;
             }
-            Point mouthPoint = control.PointToClient(Cursor.Position);
-            if (!e.ClipRectangle.Contains(mouthPoint))
+            Point mousePoint = control.PointToClient(Cursor.Position);
+            if (!e.ClipRectangle.Contains(mousePoint))
             {
                 return;
             }
-            mouthPoint = formatter.Translate(mouthPoint);
+            mousePoint = formatter.Translate(mousePoint);
 
-            int distance = Math.Abs(mouthPoint.X - lastPos.X) + Math.Abs(mouthPoint.Y - lastPos.Y);
+            int distance = Math.Abs(mousePoint.X - lastPos.X) + Math.Abs(mousePoint.Y - lastPos.Y);
             if (distance > 6)
             {
-                trigger.ActionAsyn<Point>("PositionChanged", this.PositionChanged, mouthPoint);
-                lastPos = mouthPoint;
+                trigger.ActionAsyn<Point>("PositionChanged", this.PositionChanged, mousePoint);
+                lastPos = mousePoint;
             }
 
-            Rectangle rect2 = new Rectangle(new Point(mouthPoint.X - 15, mouthPoint.Y - 15), new Size(20, 20));
-            e.Graphics.FillEllipse(this.brushIos, rect2);
+            Rectangle rect2 = new Rectangle(new Point(mousePoint.X - 15, mousePoint.Y - 15), new Size(20, 20));
+            e.Graphics.FillEllipse(this.brushLocal, rect2);
             e.Graphics.DrawEllipse(this.penBorder, rect2);
         }
 
@@ -148,8 +148,8 @@ namespace PaintFramework.Application
         {
             this.isAlive = false;
             this.control.Paint -= new PaintEventHandler(control_Paint);
-            this.brushIos.Dispose();
             this.brushLocal.Dispose();
+            this.brushRemote.Dispose();
             this.penBorder.Dispose();
         }
     }
