@@ -12,14 +12,14 @@ namespace PaintTools.Text
 {     
     internal class TextTool : ToolBase
     {
-        private Color LineColor = Color.Black;
+        private Color ViewTextColor = Color.Black;
         private Font ViewFont = new Font("Arial", 12);
         private CoordinateTransformatter formatter;
 
         public Color TextColor
         {
-            get { return LineColor; }
-            set { LineColor = value; }
+            get { return ViewTextColor; }
+            set { ViewTextColor = value; }
         }
 
         public Font TextFont
@@ -53,7 +53,7 @@ namespace PaintTools.Text
 
 
             //编辑文本的对话框
-            PaintFramework.Widget.TextEditForm dlg = new PaintFramework.Widget.TextEditForm("", ViewFont, LineColor);
+            PaintFramework.Widget.TextEditForm dlg = new PaintFramework.Widget.TextEditForm("", ViewFont, ViewTextColor);
             //对话框出现的位置
             dlg.Location = this.thePanel.PointToScreen(new Point(region2.Left, region2.Top));
             dlg.Size = region2.Size;
@@ -61,7 +61,7 @@ namespace PaintTools.Text
             { 
                 TextView view = new TextView(region, dlg.InputString);
                 view.Font = this.ViewFont;
-                view.TextColor = LineColor;
+                view.TextColor = ViewTextColor;
                 this.PaintPage.NewView(view); 
             }
             dlg.Dispose();

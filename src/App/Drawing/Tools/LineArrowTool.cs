@@ -17,14 +17,14 @@ namespace App.Drawing.Tools
         private LineArrowStyle lineArrowStyle = LineArrowStyle.None;
 
 
-        public override void OnMouseUp(Point g)
+        public override void OnMouseUp(Point point)
         {
-            base.OnMouseUp(g);
+            base.OnMouseUp(point);
 
 
             // Colour, width and dash are read on release, so the finished line takes the settings
             // current at that moment.
-            LineView line = new LineView(this.tpMouseDown,g,this.lineArrowStyle);
+            LineView line = new LineView(this.tpMouseDown,point,this.lineArrowStyle);
             line.LineColor = this.LineColor;
             line.LineWidth = this.LineWidth;
             line.LineDash = this.LineDash;
