@@ -63,10 +63,9 @@ namespace SelectionTools
                 this.PaintPage.ClickAt(this.thePanel, p, (Control.ModifierKeys & Keys.Control) == Keys.Control, this.transformatter);
 
                 //group and resize :
-                bool isHaveSelected = this.PaintPage.SelectedViewList.Count == 0 ? false : true;
                 // Any selection left after the click turns a drag into a move; with none, the drag
                 // draws a selection rectangle.
-                this.whatButtonUp = isHaveSelected ? DragMode.StartMove : DragMode.None;
+                this.whatButtonUp = this.PaintPage.SelectedViewList.Count != 0 ? DragMode.StartMove : DragMode.None;
                 if (whatButtonUp == DragMode.StartMove)
                 {
                     Cursor.Current = (Control.ModifierKeys & Keys.Control) == Keys.Control ? Cursors.Cross : Cursors.SizeAll;
@@ -127,13 +126,12 @@ namespace SelectionTools
                     //copy selected views :
                     foreach (IView v in this.PaintPage.SelectedViewList)
                     {
-                        IView originV = v;
                         // Ctrl-drag copies: each clone is offset by the drag delta, e.g. press
                         // (10,10), release (40,25) gives (30,15), and the original is deselected.
-                        IView newView = (IView)originV.Clone();
+                        IView newView = (IView)v.Clone();
                         newView.Move(p.X - this.tpMouseDown.X, p.Y - this.tpMouseDown.Y);
                         this.PaintPage.NewView(newView);
-                        originV.Selected = false;
+                        v.Selected = false;
                     }
                 }
                 else
