@@ -23,7 +23,7 @@ namespace TextTools
         {
             this.transformatter = transformatter;
             this.fontColor = Color.Black;
-            this.font = new Font("DefaultFontName", 12);
+            this.font = new Font(FontFamily.GenericSansSerif, 12);
         }
         #endregion
 
