@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PaintFramework.Tests
 {
-    public class JobTests : BoardTest
+    public class ToolTests : BoardTest
     {
         /// <summary>
         /// Line colour as the colour dialog sets it, width 2 and dash from the tool bar.
